@@ -5,7 +5,6 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -223,6 +222,7 @@ namespace MyCV
             Vector2 displayTextPosition = new Vector2(20, 45);
 
             currentMouseState = Mouse.GetState();
+            Cursor.Current = Cursors.Default;
 
             // A placeholder Paragraph is created so the variable is not null on frames where no CV
             // is selected. In game it is replaced by the lookup from the selected list.
@@ -1140,9 +1140,9 @@ namespace MyCV
                                 }
                             }
 
-                            // The section is checked only when exactly five blank lines have been
-                            // filled, so sections are expected to have five lines with blanks.
-                            if (lineCount == 5)
+                            // The section is checked only when every line with a blank has been
+                            // filled: five lines in Easy and Intermediate, six in Hard.
+                            if (lineCount == paragraph.linesArray.Length)
                             {
                                 wordsCorrect = 0;
                                 sectionIncomplete = false;
@@ -1310,14 +1310,14 @@ namespace MyCV
                 }
 
                 // Marks this CV complete and shows the unlock message. It is re-set every frame
-                // while the screen is open. Once cvsCompleted[7] is set, only the congratulations
+                // while the screen is open. Once cvsCompleted[8] is set, only the congratulations
                 // line is drawn.
-                if (cvsCompleted[7] == false)
+                if (cvsCompleted[8] == false)
                 {
                     cvsCompleted[cvCounter] = true;
                     spriteBatch.DrawString(gillSansMTFont, "You have unlocked the next level.", new Vector2(100, 160), Color.Black);
                 }
-                else if (cvsCompleted[7] == true)
+                else if (cvsCompleted[8] == true)
                 {
                     spriteBatch.DrawString(gillSansMTFont, "Congratulations, you have completed all of the levels!", new Vector2(100, 137), Color.Black);
                 }

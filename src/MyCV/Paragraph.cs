@@ -60,4 +60,24 @@ namespace MyCV
             get { return _spareLine; }
         }
     }
+
+    public class MissingWords
+    {
+        private string _missingword;
+        public string missingword
+        {
+            set { _missingword = value; }
+            get { return _missingword; }
+        }
+    }
+
+    public class DummyWords
+    {
+        private string _dummyword;
+        public string dummyword
+        {
+            set { _dummyword = value; }
+            get { return _dummyword; }
+        }
+    }
 }
