@@ -180,11 +180,6 @@ namespace MyCV.Tests
             return Read(g => (T)Field(field).GetValue(g));
         }
 
-        public void Set(string field, object value)
-        {
-            Read(g => { Field(field).SetValue(g, value); return true; });
-        }
-
         static FieldInfo Field(string name)
         {
             FieldInfo field = typeof(Game1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
