@@ -6,12 +6,9 @@ namespace System.Windows.Forms
 
     public class Cursor
     {
-        private static MouseCursor current = MouseCursor.Arrow;
-
         public static MouseCursor Current
         {
-            set { current = value; Mouse.SetCursor(value); }
-            get { return current; }
+            set { Mouse.SetCursor(value); }
         }
     }
 
