@@ -1089,6 +1089,8 @@ namespace MyCV
                                     // fixed slot rectangle for each index.
                                     paragraph.sectionPositionBoxes[counter] = ReenableSectionPositionBox(counter);
                                 }
+                                // The closing click is not handled again by the CV screen's left arrow.
+                                leftarrow = Rectangle.Empty;
                             }
                         }
                     }
@@ -1319,7 +1321,7 @@ namespace MyCV
                 }
                 else if (cvsCompleted[8] == true)
                 {
-                    spriteBatch.DrawString(gillSansMTFont, "Congratulations, you have completed all of the levels!", new Vector2(100, 137), Color.Black);
+                    spriteBatch.DrawString(gillSansMTFont, "Congratulations, you have completed all of the levels!", new Vector2(100, 160), Color.Black);
                 }
 
                 spriteBatch.Draw(home, homeButton, Color.White);

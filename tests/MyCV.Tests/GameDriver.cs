@@ -295,16 +295,24 @@ namespace MyCV.Tests
         }
 
         /// <summary>
-        /// Whether any dark pixel is drawn in the area of the last frame.
+        /// The pixels of the area in the last frame.
         /// </summary>
-        public bool HasInk(Rectangle area)
+        public Color[] Pixels(Rectangle area)
         {
             return Read(g =>
             {
                 Color[] pixels = new Color[area.Width * area.Height];
                 g.GraphicsDevice.GetBackBufferData(area, pixels, 0, pixels.Length);
-                return pixels.Any(p => p.R < 100 && p.G < 100 && p.B < 100);
+                return pixels;
             });
+        }
+
+        /// <summary>
+        /// Whether any dark pixel is drawn in the area of the last frame.
+        /// </summary>
+        public bool HasInk(Rectangle area)
+        {
+            return Pixels(area).Any(p => p.R < 100 && p.G < 100 && p.B < 100);
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
 using Xunit;
 
 namespace MyCV.Tests
@@ -221,6 +222,8 @@ namespace MyCV.Tests
             GameDriver.Play(game =>
             {
                 game.OpenCv(0, 0);
+                game.FillSection();
+                game.Click(GameDriver.RightArrow);
                 Rectangle firstWord = game.Section.sectionPositionBoxes[0];
 
                 game.Click(GameDriver.HelpButton);
@@ -230,6 +233,7 @@ namespace MyCV.Tests
 
                 game.Click(GameDriver.LeftArrow);
                 Assert.False(game.Get<bool>("instructionsInGame"));
+                Assert.Equal(1, game.Get<int>("itemIndex"));
                 game.Click(firstWord);
                 Assert.True(game.Get<bool>("wordSelected"));
             });
@@ -275,27 +279,38 @@ namespace MyCV.Tests
         [Fact]
         public void HardSectionsPassAndOnlyTheThirdHardCvEndsOnTheCongratulations()
         {
-            Rectangle congratulationsRow = new Rectangle(100, 139, 300, 19);
-            Rectangle unlockedRow = new Rectangle(100, 162, 300, 19);
             GameDriver.Play(game =>
             {
+                SpriteFont font = game.Get<SpriteFont>("gillSansMTFont");
+                int unlockedEnd = 100 + (int)font.MeasureString("You have unlocked the next level.").X;
+                int congratulationsEnd = 100 + (int)font.MeasureString("Congratulations, you have completed all of the levels!").X;
+                Rectangle unlockedText = new Rectangle(100, 162, unlockedEnd - 102, 19);
+                Rectangle congratulationsTail = new Rectangle(unlockedEnd + 2, 162, congratulationsEnd - unlockedEnd - 4, 19);
+                Rectangle butRow = new Rectangle(100, 137, 800, 23);
                 bool[] cvsCompleted = game.Get<bool[]>("cvsCompleted");
                 cvsCompleted[6] = true;
+
                 game.OpenCv(2, 1);
+                game.Place(game.Section.dummyWordsArray[0], 0);
+                game.Click(game.Section.underscorePositions[0]);
                 game.FinishCv();
                 game.WaitFrames(2);
                 Assert.True(cvsCompleted[7]);
-                Assert.True(game.HasInk(unlockedRow));
-                Assert.False(game.HasInk(congratulationsRow));
+                Assert.True(game.HasInk(unlockedText));
+                Assert.False(game.HasInk(congratulationsTail));
+                Assert.True(game.HasInk(butRow));
+                Color[] butLineAlone = game.Pixels(butRow);
 
                 game.Click(GameDriver.GameHome);
                 game.OpenCv(2, 2);
                 Assert.True(game.Get<bool>("hardMode3Selected"));
+                game.Place(game.Section.dummyWordsArray[0], 0);
+                game.Click(game.Section.underscorePositions[0]);
                 game.FinishCv();
                 game.WaitFrames(2);
                 Assert.True(cvsCompleted[8]);
-                Assert.True(game.HasInk(congratulationsRow));
-                Assert.False(game.HasInk(unlockedRow));
+                Assert.True(game.HasInk(congratulationsTail));
+                Assert.Equal(butLineAlone, game.Pixels(butRow));
             });
         }
 
