@@ -10,6 +10,12 @@ namespace SpeechLib
     public interface ISpeechVoice
     {
         /// <summary>
+        /// Keeps the 21 vtable slots of SAPI's property accessors that come before Speak, so a
+        /// call to Speak reaches Speak's own slot.
+        /// </summary>
+        void _VtblGap1_21();
+
+        /// <summary>
         /// Flags defaults to SVSFDefault when omitted.
         /// </summary>
         [DispId(0xc)]

@@ -9,6 +9,13 @@ namespace SpeechLib
         private int streamNumber;
 
         /// <summary>
+        /// The interface's slot gap, which the runtime leaves out of its methods; nothing calls it.
+        /// </summary>
+        public void _VtblGap1_21()
+        {
+        }
+
+        /// <summary>
         /// Starts espeak-ng with Text as one argument, waits for it unless Flags holds
         /// SVSFlagsAsync, and returns the stream's number (1 for the first Speak, then 2, ...).
         /// </summary>
