@@ -91,10 +91,10 @@ namespace MyCV
         /// </summary>
         string wordToReplace, wordChosen;
         /// <summary>
-        /// The word placed on each blank line, indexed like linesArray. It is used to find which
-        /// word to give back when a filled blank is clicked.
+        /// The word placed on each blank line, indexed by section (itemIndex) and then like
+        /// linesArray. It is used to find which word to give back when a filled blank is clicked.
         /// </summary>
-        string[] tempWords;
+        string[,] tempWords;
         /// <summary>
         /// These strings are compared against literal mode names in SetUpParagraphs, so they must
         /// keep exactly these spellings.
@@ -137,9 +137,9 @@ namespace MyCV
             // this array for the lifetime of the game.
             cvsCompleted = new bool[9];
             sectionCompleted = new bool[4];
-            // Six entries, so a section may have at most six blank lines before tempWords[counter]
-            // goes out of range.
-            tempWords = new string[6];
+            // Four sections, as in sectionCompleted, of at most six blank lines each before
+            // tempWords[itemIndex, counter] goes out of range.
+            tempWords = new string[4, 6];
 
            rightarrow = Content.Load<Texture2D>("rightarrow");
            leftarrow = Content.Load<Texture2D>("leftarrow");
@@ -529,6 +529,10 @@ namespace MyCV
                             GraphicsDevice.Clear(Color.White);
                         }
                     }
+
+                    // The click is used up here, so the CV screen that opens in this frame does
+                    // not take it too (the Intermediate button overlaps the second CV's box).
+                    previousMouseState = currentMouseState;
                 }
             }
 
@@ -1006,7 +1010,9 @@ namespace MyCV
                         {
                             for (int count = 0; count < paragraph.underscorePositions.Count; count++)
                             {
-                                if (paragraph.underscorePositions[counter].Contains(mousePosition))
+                                // A filled blank is left as it is, so its word can still be
+                                // given back, and a placement is made and counted only once.
+                                if (paragraph.underscorePositions[counter].Contains(mousePosition) && paragraph.linesArray[counter].line.Contains(wordToReplace))
                                 {
                                     // Only the first blank on the line is replaced. The chosen
                                     // word is recorded per line so it can be returned later.
@@ -1016,7 +1022,7 @@ namespace MyCV
                                     // picked twice until it is returned.
                                     paragraph.wordColors[temp] = Color.Transparent;
                                     paragraph.sectionPositionBoxes[temp] = Rectangle.Empty;
-                                    tempWords[counter] = wordChosen;
+                                    tempWords[itemIndex, counter] = wordChosen;
                                     attempts++;
                                     poppingSoundInstance.Play();
                                 }
@@ -1084,10 +1090,14 @@ namespace MyCV
                                 instructionsInGame = false;
                                 for (int counter = 0; counter < paragraph.sectionPositionBoxes.Length; counter++)
                                 {
-                                    // Leaving help restores every word box, including those of
-                                    // words already placed. ReenableSectionPositionBox returns the
-                                    // fixed slot rectangle for each index.
-                                    paragraph.sectionPositionBoxes[counter] = ReenableSectionPositionBox(counter);
+                                    // Leaving help restores the boxes of the words not placed; a
+                                    // placed word stays hidden until it is given back.
+                                    // ReenableSectionPositionBox returns the fixed slot rectangle
+                                    // for each index.
+                                    if (paragraph.wordColors[counter] != Color.Transparent)
+                                    {
+                                        paragraph.sectionPositionBoxes[counter] = ReenableSectionPositionBox(counter);
+                                    }
                                 }
                                 // The closing click is not handled again by the CV screen's left arrow.
                                 leftarrow = Rectangle.Empty;
@@ -1177,9 +1187,6 @@ namespace MyCV
                                         
                                         sectionIncomplete = false;
                                         wordsIncorrect = false;
-                                        // tempWords is per section and is cleared so returns on
-                                        // the next section start empty.
-                                        Array.Clear(tempWords, 0, tempWords.Length);
                                     }
                                     else
                                     {
@@ -1229,19 +1236,19 @@ namespace MyCV
                                 {
                                     // Blank lines with no recorded word are ignored, so clicking
                                     // an empty blank with no selection does nothing.
-                                    if (tempWords[counter] == "" || tempWords[counter] == null)
+                                    if (tempWords[itemIndex, counter] == "" || tempWords[itemIndex, counter] == null)
                                     { }
                                     else
                                     {
-                                        paragraph.linesArray[counter].line = ReplaceFirst(paragraph.linesArray[counter].line, tempWords[counter], wordToReplace);
+                                        paragraph.linesArray[counter].line = ReplaceFirst(paragraph.linesArray[counter].line, tempWords[itemIndex, counter], wordToReplace);
 
                                         // The slot is found by matching the word text. If a word
                                         // appears twice in wordArray, the last match is used.
-                                        temp = FindSectionPositionBox(temp, tempWords[counter], paragraph);
+                                        temp = FindSectionPositionBox(temp, tempWords[itemIndex, counter], paragraph);
                                         paragraph.wordColors[temp] = Color.Black;
                                         paragraph.sectionPositionBoxes[temp] = ReenableSectionPositionBox(temp);
 
-                                        Array.Clear(tempWords, counter, 1);
+                                        tempWords[itemIndex, counter] = null;
                                     }
                                 }
                             }
@@ -1292,10 +1299,8 @@ namespace MyCV
                 spriteBatch.Draw(background, new Rectangle(0, 0, 1000, 400), Color.White);
                 spriteBatch.Draw(background, new Rectangle(0, 400, 1000, 400), Color.White);
 
-                // The division is done in integers before converting to float, so the result is
-                // truncated. For example, 12 attempts over 5 blanks gives 2, not 2.4. It also
-                // reads paragraph, which is the last section still selected.
-                float timesTried = attempts/(paragraph.underscorePositions.Count);
+                // attempts counts every placement of this CV once, wrong ones included.
+                float timesTried = attempts;
 
                 spriteBatch.DrawString(gillSansMTFont, "It took you " + timesTried + " attempts to get " + wordsTotal + " words correct.", new Vector2(100, 91), Color.Black);
                 // An equal number of attempts and correct words is treated as every word correct
@@ -1313,10 +1318,10 @@ namespace MyCV
 
                 // Marks this CV complete and shows the unlock message. It is re-set every frame
                 // while the screen is open. Once cvsCompleted[8] is set, only the congratulations
-                // line is drawn.
+                // line is drawn, and later CVs are still marked complete.
+                cvsCompleted[cvCounter] = true;
                 if (cvsCompleted[8] == false)
                 {
-                    cvsCompleted[cvCounter] = true;
                     spriteBatch.DrawString(gillSansMTFont, "You have unlocked the next level.", new Vector2(100, 160), Color.Black);
                 }
                 else if (cvsCompleted[8] == true)

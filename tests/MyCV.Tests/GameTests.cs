@@ -91,15 +91,19 @@ namespace MyCV.Tests
         {
             GameDriver.Play(game =>
             {
-                game.Get<bool[]>("cvsCompleted")[2] = true;
+                bool[] cvsCompleted = game.Get<bool[]>("cvsCompleted");
+                cvsCompleted[2] = true;
+                cvsCompleted[3] = true;
                 game.Click(GameDriver.StartButton);
                 Assert.False(game.Get<bool>("inMenu"));
 
                 game.Click(GameDriver.Difficulties[0]);
                 Assert.False(game.Get<bool>("easySelected"));
 
-                game.Click(GameDriver.Difficulties[1]);
+                // The upper part of the Intermediate button lies over the second CV's box.
+                game.Click(500, 360);
                 Assert.True(game.Get<bool>("intermediateSelected"));
+                Assert.False(game.Get<bool>("inGame"));
             });
         }
 
@@ -163,6 +167,14 @@ namespace MyCV.Tests
                 Assert.Equal(Rectangle.Empty, section.sectionPositionBoxes[slot]);
                 Assert.Equal(Color.Transparent, section.wordColors[slot]);
 
+                string other = GameDriver.RightWord(section, 1);
+                int otherSlot = Array.IndexOf(section.wordArray, other);
+                game.Place(other, 0);
+                Assert.Equal(section.linesArray[0].originalLine, section.linesArray[0].line);
+                Assert.NotEqual(Rectangle.Empty, section.sectionPositionBoxes[otherSlot]);
+                Assert.Equal(Color.Blue, section.wordColors[otherSlot]);
+                game.Click(section.sectionPositionBoxes[otherSlot]);
+
                 game.Click(section.underscorePositions[0]);
                 Assert.Contains("_____", section.linesArray[0].line);
                 Assert.NotEqual(Rectangle.Empty, section.sectionPositionBoxes[slot]);
@@ -205,9 +217,24 @@ namespace MyCV.Tests
             GameDriver.Play(game =>
             {
                 game.OpenCv(0, 0);
+                Paragraph first = game.Section;
                 game.FillSection();
                 game.Click(GameDriver.RightArrow);
                 Assert.Equal(1, game.Get<int>("itemIndex"));
+                Paragraph second = game.Section;
+                string word = GameDriver.RightWord(second, 0);
+                game.Place(word, 0);
+
+                game.Click(GameDriver.LeftArrow);
+                Assert.Equal(0, game.Get<int>("itemIndex"));
+                game.Click(first.underscorePositions[0]);
+                Assert.Contains("_____", first.linesArray[0].line);
+                game.Place(GameDriver.RightWord(first, 0), 0);
+                game.Click(GameDriver.RightArrow);
+                Assert.Equal(1, game.Get<int>("itemIndex"));
+                game.Click(second.underscorePositions[0]);
+                Assert.Contains("_____", second.linesArray[0].line);
+                Assert.NotEqual(Rectangle.Empty, second.sectionPositionBoxes[Array.IndexOf(second.wordArray, word)]);
 
                 game.Click(GameDriver.LeftArrow);
                 Assert.Equal(0, game.Get<int>("itemIndex"));
@@ -224,7 +251,10 @@ namespace MyCV.Tests
                 game.OpenCv(0, 0);
                 game.FillSection();
                 game.Click(GameDriver.RightArrow);
-                Rectangle firstWord = game.Section.sectionPositionBoxes[0];
+                Paragraph section = game.Section;
+                Rectangle firstWord = section.sectionPositionBoxes[0];
+                int placed = Array.IndexOf(section.wordArray, section.dummyWordsArray[0]);
+                game.Place(section.dummyWordsArray[0], 0);
 
                 game.Click(GameDriver.HelpButton);
                 Assert.True(game.Get<bool>("instructionsInGame"));
@@ -234,6 +264,7 @@ namespace MyCV.Tests
                 game.Click(GameDriver.LeftArrow);
                 Assert.False(game.Get<bool>("instructionsInGame"));
                 Assert.Equal(1, game.Get<int>("itemIndex"));
+                Assert.Equal(Rectangle.Empty, section.sectionPositionBoxes[placed]);
                 game.Click(firstWord);
                 Assert.True(game.Get<bool>("wordSelected"));
             });
@@ -264,6 +295,8 @@ namespace MyCV.Tests
             GameDriver.Play(game =>
             {
                 int words = game.Get<List<Paragraph>>("easy1Paragraphs").Sum(p => p.missingWords.Count);
+                // As after the third Hard CV: a CV finished later is still marked complete.
+                game.Get<bool[]>("cvsCompleted")[8] = true;
                 game.OpenCv(0, 0);
                 game.FinishCv();
                 Assert.Equal(words, game.Get<int>("wordsTotal"));
